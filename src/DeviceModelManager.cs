@@ -96,6 +96,7 @@ namespace DeviceManager
                   catch (Exception) { }
                }
             }
+            deviceModels = null;
          }
       }
 

@@ -37,13 +37,13 @@ namespace Tests
       {
          var output = new StringWriter();
          Console.SetOut(output);
-         DeviceModelManager.PathToDrivers = "DeviceDrivers";
-         DeviceModelManager.DisposeDrivers();
-         Assert.Empty(output.ToString());
          _ = DeviceModelManager.DeviceModels;
          DeviceModelManager.DisposeDrivers();
          Assert.Contains("Rotor-Gene 6000 released", output.ToString());
          Assert.Contains("Bio-Rad CFX 96 released", output.ToString());
+         output.GetStringBuilder().Clear();
+         DeviceModelManager.DisposeDrivers();
+         Assert.Empty(output.ToString());
       }
    }
 }
